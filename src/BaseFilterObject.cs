@@ -444,8 +444,8 @@ namespace Cydemex.TalroZa.Utdata.Common
                 }
 
                 // When the source gives no answer, falls back to the actions of the first default
-                // value, which must have a non-null FilterActions list.
-                if ((!bRetVal) && (DefaultValues.ValuesList.Count > 0))
+                // value, if it has any.
+                if ((!bRetVal) && (DefaultValues.ValuesList.Count > 0) && (DefaultValues.ValuesList[0].FilterActions != null))
                     bRetVal = DefaultValues.ValuesList[0].FilterActions.Exists(delegate(FilterActionItem fai)
                     {
                         return ((fai.ActionObject == FilterActionObjects.faoFilter) && ((fai.Action == GroupAction.gaShow) || (fai.Action == GroupAction.gaHide)));

@@ -103,11 +103,11 @@ namespace Cydemex.TalroZa.Utdata.Common {
 
 		/// <summary>
 		/// Serializer for TemplateFilter, built once when the class is first used. Its type list
-		/// differs from Serializer: it adds ExpressionValidator and leaves out
-		/// FilterSortableMultiSelectionList and FilterLabel.
+		/// differs from Serializer: it adds ExpressionValidator.
 		/// </summary>
 		public static System.Xml.Serialization.XmlSerializer serializerUser = new System.Xml.Serialization.XmlSerializer(typeof(TemplateFilter), new Type[] {
                 typeof(FilterBase),
+                typeof(FilterLabel),
                 typeof(FilterCheckBox),
                 typeof(FilterCheckBoxList),
                 typeof(FilterTextBoxIntervall),
@@ -116,6 +116,7 @@ namespace Cydemex.TalroZa.Utdata.Common {
                 typeof(FilterDatePickerIntervall),
                 typeof(FilterDatePicker),
                 typeof(FilterTextBox),
+                typeof(FilterSortableMultiSelectionList),
                 typeof(ValueCollection),
                 typeof(ValueBase),  
                 typeof(ValueFast),

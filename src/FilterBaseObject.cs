@@ -41,8 +41,7 @@ namespace Cydemex.TalroZa.Utdata.Common
         }
 
         /// <summary>
-        /// Returns -1 when there is no source, so Value then reports the missing-value text even if
-        /// local items are selected.
+        /// Without a source, counts the selected items of the own list that Items serves then.
         /// </summary>
         private int SelectedCount
         {
@@ -63,7 +62,7 @@ namespace Cydemex.TalroZa.Utdata.Common
                 }
                 else
                 {
-                    return -1;
+                    return GetSelectedItems().Count;
                 }
             }
         }
@@ -147,9 +146,9 @@ namespace Cydemex.TalroZa.Utdata.Common
                 });
                 if (fli != null)
                 {
-                    // Overwritten for each item, so only the last matched item decides the
-                    // trigger.
-                    TriggerFilterActions = !(feederItem.Selected == fli.Selected);
+                    // Any changed item sets the trigger; nothing here clears it.
+                    if (feederItem.Selected != fli.Selected)
+                        TriggerFilterActions = true;
                     fli.Selected = feederItem.Selected;
                 }
             }

@@ -68,11 +68,12 @@ namespace Cydemex.TalroZa.Utdata.Common
 
                         if (_dt != null)
                         {
-                            // Adds a new output row carrying the parent's columns, but only when
-                            // the parent has children.
+                            // A parent with children writes its columns: the master row into a new
+                            // output row, a level below it into the row it is on.
                             if ((childs_.Length > 0))
                             {
-                                _dt.Rows.Add(_dt.NewRow());
+                                if (_dt.Rows.Count == 0)
+                                    _dt.Rows.Add(_dt.NewRow());
 
                                 var row = _dt.Rows[_dt.Rows.Count - 1];
                                 row.BeginEdit();
