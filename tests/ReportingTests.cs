@@ -1,0 +1,41 @@
+using System;
+using Cydemex.TalroZa.Utdata.Common;
+using Cydemex.TalroZa.Utdata.Types;
+using Xunit;
+
+namespace Utdata.Common.Tests
+{
+    public class ReportingTests
+    {
+        [Fact]
+        public void EveryCommandHasItsSqlText()
+        {
+            string[] args = new[] { "11", "12", "13", "14", "15", "16", "17", "18" };
+            foreach (udTransactSQLCommands command in Enum.GetValues(typeof(udTransactSQLCommands)))
+                Assert.NotEqual(string.Empty, CommonData.getTSQL(command, args).Trim());
+
+            Assert.Contains("where lop_nr_anv = 11", CommonData.getTSQL(udTransactSQLCommands.GetUtberedningsGrupper, args));
+            Assert.Contains("WHERE [LOP_NR_INSTALLNING] =12 AND [LOP_NR_ANV]=13", CommonData.getTSQL(udTransactSQLCommands.pUpdateUD_INSTALLNING2, args));
+            Assert.DoesNotContain("FORETAGSNAMN", CommonData.getTSQL(udTransactSQLCommands.GetFtgsByLogin, new[] { "11", string.Empty }));
+            Assert.Contains("[FORETAGSNAMN] IN ('A')", CommonData.getTSQL(udTransactSQLCommands.GetFtgsByLogin, new[] { "11", "'A'" }));
+        }
+
+        [Fact]
+        public void ArgumentNamesStartWithAnAt()
+        {
+            Assert.Equal("@id", new udSQLArgument("id", default(DbParameterColumnTypes), 1).Name);
+            udSQLArgument arg = new udSQLArgument("@id", default(DbParameterColumnTypes), 1, true);
+            Assert.Equal("@id", arg.Name);
+            Assert.True(arg.PassThruSQL);
+        }
+
+        [Fact]
+        public void ReportsCostByTheirBucket()
+        {
+            Assert.Equal(ReportingCosts.Adresslista, GlobalReporting.CostOfReport("Personallista"));
+            Assert.Equal(600, (int)GlobalReporting.CostOfReport("BemanningsrapportSchema"));
+            Assert.Equal(ReportingCosts.EstimatedCostALorExpertReport, GlobalReporting.CostOfReport("personallista"));
+            Assert.Equal(ReportingCosts.EstimatedCostALorExpertReport, GlobalReporting.CostOfReport(null));
+        }
+    }
+}
