@@ -41,30 +41,11 @@ namespace Cydemex.TalroZa.Utdata.Common
         }
 
         /// <summary>
-        /// Without a source, counts the selected items of the own list that Items serves then.
+        /// Counts the selected items of Items: the source's, or the own list without a source.
         /// </summary>
         private int SelectedCount
         {
-            get
-            {
-                int count = 0;
-                if (FilterSource != null)
-                {
-                    Items.FindAll(delegate(FilterListItem item)
-                    {
-                        if (item.Selected)
-                        {
-                            count++;
-                        }
-                        return false;
-                    });
-                    return count;
-                }
-                else
-                {
-                    return GetSelectedItems().Count;
-                }
-            }
+            get { return GetSelectedItems().Count; }
         }
 
         #region properties
