@@ -5,6 +5,10 @@ namespace Cydemex.TalroZa.Utdata.Common
 {
     public static class  CommonData
     {
+        /// <summary>
+        /// Each argument stands in the text as it is given: the name of a parameter that the caller
+        /// binds (udSQLArgument.Name), or SQL text that it passes through.
+        /// </summary>
         public static string getTSQL(udTransactSQLCommands tsc,string[] args)
         {
             System.Text.StringBuilder sql = new StringBuilder();
@@ -245,7 +249,7 @@ namespace Cydemex.TalroZa.Utdata.Common
                             {
                                 sql.AppendLine(" WHERE ");
 
-                                sql.AppendLine(" t1.name IN " + args[0].TrimEnd());
+                                sql.AppendLine(" t1.name IN (" + args[0].TrimEnd() + ")");
                             }
                         }
                     }
@@ -254,8 +258,8 @@ namespace Cydemex.TalroZa.Utdata.Common
                     break;
 
                 case udTransactSQLCommands.GetOneSQLTable:
-                    sql.AppendLine("EXEC sp_columns @table_name = N'" + args[0] + "',");
-                    sql.AppendLine("@column_name = N'" + args[1] + "'");
+                    sql.AppendLine("EXEC sp_columns @table_name = " + args[0] + ",");
+                    sql.AppendLine("@column_name = " + args[1]);
                     break;
                 case udTransactSQLCommands.getStandardDataDefinition:
                     sql.AppendLine("select 10000 appl_id, ud_datadefinition.namn,ud_datadefinition.xml_data,");
@@ -398,8 +402,8 @@ namespace Cydemex.TalroZa.Utdata.Common
                     sql.AppendLine("SELECT ISNULL(MAX([LOP_NR_INSTALLNING])+1,1) FROM [UD_INSTALLNING]");
                     break;
                 case udTransactSQLCommands.pInsertUD_INSTALLNING4605:
-                    sql.AppendLine("INSERT INTO [UD_INSTALLNING]([LOP_NR_INSTALLNING], [LOP_NR_ANV], [LOP_DATADEFINITION],[NAMN],[LOP_NR_FORMAT],[AKTIV]) ");
-                    sql.AppendLine(" VALUES(" + args[0] + "," + args[1] + "," + args[2] + "," + args[3] + "," + args[4] + ")");
+                    sql.AppendLine("INSERT INTO [UD_INSTALLNING]([LOP_NR_INSTALLNING], [LOP_NR_ANV], [LOP_NR_DATADEFINITION],[NAMN],[LOP_NR_FORMAT],[AKTIV]) ");
+                    sql.AppendLine(" VALUES(" + args[0] + "," + args[1] + "," + args[2] + "," + args[3] + "," + args[4] + "," + args[5] + ")");
                     break;
                 case udTransactSQLCommands.pDelUD_INSTALLNING4605:
                     sql.AppendLine("UPDATE UD_INSTALLNING SET UD_INSTALLNING.AKTIV = -1 WHERE UD_INSTALLNING.LOP_NR_INSTALLNING IN");

@@ -18,6 +18,13 @@ namespace Utdata.Common.Tests
             Assert.Contains("WHERE [LOP_NR_INSTALLNING] =12 AND [LOP_NR_ANV]=13", CommonData.getTSQL(udTransactSQLCommands.pUpdateUD_INSTALLNING2, args));
             Assert.DoesNotContain("FORETAGSNAMN", CommonData.getTSQL(udTransactSQLCommands.GetFtgsByLogin, new[] { "11", string.Empty }));
             Assert.Contains("[FORETAGSNAMN] IN ('A')", CommonData.getTSQL(udTransactSQLCommands.GetFtgsByLogin, new[] { "11", "'A'" }));
+            string insert = CommonData.getTSQL(udTransactSQLCommands.pInsertUD_INSTALLNING4605, args);
+            Assert.Contains("[LOP_NR_DATADEFINITION],[NAMN],[LOP_NR_FORMAT],[AKTIV])", insert);
+            Assert.Contains("VALUES(11,12,13,14,15,16)", insert);
+            string columns = CommonData.getTSQL(udTransactSQLCommands.GetOneSQLTable, new[] { "@t", "@c" });
+            Assert.Contains("@table_name = @t,", columns);
+            Assert.Contains("@column_name = @c", columns);
+            Assert.Contains(" t1.name IN (@t0,@t1)", CommonData.getTSQL(udTransactSQLCommands.GetSQLTablesAndColumns, new[] { "@t0,@t1" }));
         }
 
         [Fact]
