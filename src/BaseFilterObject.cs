@@ -258,7 +258,7 @@ namespace Cydemex.TalroZa.Utdata.Common
                 {
                     // Handles the case where the value directly is tied to the keyfield of data
                     if ((FilterTyp == EnumFilterType.fftFilterTextBox) && 
-                        (!Visible) && (i_vcDefaultValues.ValuesList[0].ValueType == EnumValueType.fvgValues))
+                        (!Visible) && (i_vcDefaultValues.ValuesList.Count > 0) && (i_vcDefaultValues.ValuesList[0].ValueType == EnumValueType.fvgValues))
                     {
                         i_frv = new FilterReturnValue(i_sUniqueId, this.i_vcDefaultValues.ValuesListAsStrings);
                     }

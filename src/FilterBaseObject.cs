@@ -76,7 +76,7 @@ namespace Cydemex.TalroZa.Utdata.Common
             // only the given values.
             if (this.Values == null)
                 return;
-            ClearCurrentSelection();
+            List<FilterListItem> previous = ClearCurrentSelection();
 
             foreach (String value in selectedValues)
             {
@@ -85,11 +85,12 @@ namespace Cydemex.TalroZa.Utdata.Common
                 { return String.Compare(current.Value, value, true) == 0; });
                 if (fli != null)
                 {
-                    // Each match overwrites the trigger, so only the last matched item decides it.
-                    TriggerFilterActions = !fli.Selected;
                     fli.Selected = true;
                 }
             }
+            // A selection that differs from the cleared one sets the trigger; nothing here clears it.
+            if (!previous.CheckForEquality(GetSelectedItems()))
+                TriggerFilterActions = true;
         }
 
         private List<FilterListItem> GetSelectedItems()

@@ -18,6 +18,10 @@ namespace Utdata.Common.Tests
             Assert.Equal(new List<string> { "abc" }, tb.ReturnValue.Value);
             Assert.True(tb.TriggerFilterActions);
             Assert.Equal("Från_datum", tb.Internal_TextLabel);
+            FilterTextBox hidden = new FilterTextBox();
+            hidden.Visible = false;
+            hidden.Values = new List<string> { "x" };
+            Assert.Equal(new List<string> { "x" }, hidden.ReturnValue.Value);
 
             FilterComboBoxIntervall cbi = (FilterComboBoxIntervall)FilterUtil.GetFilterInstanceOf(EnumFilterType.ComboBoxIntervall);
             cbi.ValueFrom = "1";

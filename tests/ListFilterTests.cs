@@ -41,11 +41,18 @@ namespace Utdata.Common.Tests
             Assert.True(list.TriggerFilterActions);
             Assert.True(data.Items[1].Selected);
             Assert.Equal("<Värde finns>", list.Value);
+            list.TriggerFilterActions = false;
+            list.SetSelectedItems(new[] { "b" });
+            Assert.False(list.TriggerFilterActions);
             Assert.Equal(new[] { data.Items[1] }, list.ClearCurrentSelection());
             Assert.Equal("<Värde saknas>", list.Value);
             list.SetSelectedItems(new[] { "c" });
             list.ClearItems();
             Assert.False(data.Items[2].Selected);
+            list.SetSelectedItems(new[] { "a" });
+            list.TriggerFilterActions = false;
+            list.SetSelectedItems(new[] { "x" });
+            Assert.True(list.TriggerFilterActions);
 
             FilterComboBox combo = new FilterComboBox();
             combo.FilterSource = user;
