@@ -147,10 +147,8 @@ namespace Cydemex.TalroZa.Utdata.Common
             foreach (DataRelation rel in ds.Relations)  // Fixa relationen i bättre ordning
             {
                 // A relation whose child is the last table and whose parent is not yet in the
-                // chain gets reversed, so the chain runs outward from the master. Contains is a
-                // substring test, so a table whose name is part of another name in the chain
-                // counts as present.
-                if (rel.ChildTable.TableName == lastsource && datasourcechain.Contains(rel.ParentTable.TableName) == false)
+                // chain gets reversed, so the chain runs outward from the master.
+                if (rel.ChildTable.TableName == lastsource && arrrdssrc.Contains(rel.ParentTable.TableName) == false)
                 {
                     rellist.Add(new DataRelation(rel.RelationName, rel.ChildColumns, rel.ParentColumns));
                     remlist.Add(rel);
@@ -188,14 +186,14 @@ namespace Cydemex.TalroZa.Utdata.Common
             lstoffolded = new List<DataRow>();
             lstoffolded.Clear();
 
+            // Passed by ref, so an unknown master name is replaced by the first table's name,
+            // which is then used below.
+            dt2 = UnfoldDataSetIntoDataTable(_ds, ref _mastersource);
+
             /*************************************************
              * Create data relation order ;;;; very important
              *************************************************/
             CreateDataTableRelationChain(_ds, _mastersource);
-             
-            // Passed by ref, so an unknown master name is replaced by the first table's name,
-            // which is then used below.
-            dt2 = UnfoldDataSetIntoDataTable(_ds, ref _mastersource);
             dt1 = dt2.Clone();
             // Each master row is unfolded into dt1, which has the same schema as dt2; its rows are
             // appended to dt2 and dt1 is cleared for the next master row.

@@ -56,6 +56,11 @@ namespace Utdata.Common.Tests
         {
             DataTable dt = udPrepareRawData.ExtractRelationalData(PersonLon(), "Person");
             Assert.Equal(new List<string> { "1 Anna 10 1 100", "1 Anna 11 1 200", "2 Bo 12 2 300" }, Rows(dt));
+
+            DataSet ds = PersonLon();
+            ds.Tables["Lon"].TableName = "PersonLon";
+            dt = udPrepareRawData.ExtractRelationalData(ds, "PersonLon");
+            Assert.Equal(new List<string> { "10 1 100 1 Anna", "11 1 200 1 Anna", "12 2 300 2 Bo" }, Rows(dt));
         }
 
         [Fact]
