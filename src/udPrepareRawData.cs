@@ -63,8 +63,9 @@ namespace Cydemex.TalroZa.Utdata.Common
                     // Only relations in which this row's table is the parent are followed.
                     if (rel.ParentTable.TableName == _row2process.Table.TableName)
                     {
-                        HasChildTables = true;
                         var childs_ = _row2process.GetChildRows(rel);
+                        HasChildTables |= (childs_.Length > 0);
+                        object[] parentValues = null;
 
                         if (_dt != null)
                         {
@@ -82,12 +83,13 @@ namespace Cydemex.TalroZa.Utdata.Common
                                     row[_row2process.Table.TableName + "_" + colc.ColumnName] = _row2process[colc.ColumnName];
                                 }
                                 row.EndEdit();
+                                parentValues = row.ItemArray;
                             }
                         }
 
-                        // The first child fills the current output row. Each later child copies
-                        // the last row first, so parent values repeat once per child, e.g. a
-                        // parent with 3 children gives 3 rows.
+                        // The first child fills the current output row. Each later child starts
+                        // from a copy of that row as it was before the first child, so parent
+                        // values repeat once per child, e.g. a parent with 3 children gives 3 rows.
                         for (int aFor = 0; aFor < childs_.Length; aFor++)
                         {
                             DataRow chrow1 = childs_[aFor];
@@ -105,7 +107,7 @@ namespace Cydemex.TalroZa.Utdata.Common
                             if (_dt != null)
                             {
                                 DataRow newrow = _dt.NewRow();
-                                newrow.ItemArray = _dt.Rows[_dt.Rows.Count - 1].ItemArray;
+                                newrow.ItemArray = parentValues;
                                 _dt.Rows.Add(newrow);
 
                                 _dt = UnfoldDataRow(chrow1, _dt, _childrows);
@@ -115,7 +117,7 @@ namespace Cydemex.TalroZa.Utdata.Common
                 }
             }
             {
-                // A leaf row writes its columns into the last output row.
+                // A row without child rows writes its columns into the last output row.
                 if ((!HasChildTables) && (_dt != null) && (_dt.Rows.Count > 0))
                 {
                     DataRow row = _dt.Rows[_dt.Rows.Count - 1];

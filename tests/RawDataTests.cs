@@ -49,6 +49,10 @@ namespace Utdata.Common.Tests
                 "1 Anna 11 1 200 11 K3",
                 "2 Bo 12 2 300 12 K4"
             }, Rows(dt));
+
+            konto.Rows.RemoveAt(2);
+            dt = udPrepareRawData.ExtractRelationalData(ds, "Person");
+            Assert.Equal("1 Anna 11 1 200  ", Rows(dt)[2]);
         }
 
         [Fact]
