@@ -18,6 +18,7 @@ namespace Utdata.Common.Tests
             Assert.Equal(new List<string> { "abc" }, tb.ReturnValue.Value);
             Assert.True(tb.TriggerFilterActions);
             Assert.Equal("Från_datum", tb.Internal_TextLabel);
+
             FilterTextBox hidden = new FilterTextBox();
             hidden.Visible = false;
             hidden.Values = new List<string> { "x" };
