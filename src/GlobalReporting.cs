@@ -14,35 +14,35 @@ namespace Cydemex.TalroZa.Utdata.Common {
 			else if (reportName == "Bemanningsrapport")
 				return ReportingCosts.Bemanningsrapport;
 			else if (reportName == "BemanningsrapportSchema")
-				return ReportingCosts.Bemanningsrapport;
+				return ReportingCosts.BemanningsrapportSchema;
 			else if (reportName == "Övertidsjournal")
 				return ReportingCosts.Overtidsjournal;
 			else if (reportName == "Arbetstidsrapport")
 				return ReportingCosts.Arbetstidsrapport;
 			else if (reportName == "Arbetstidsrapport statusurval")
-				return ReportingCosts.Arbetstidsrapport;
+				return ReportingCosts.ArbetstidsrapportStatusUrval;
 			else if (reportName == "Personallista")
-				return ReportingCosts.Adresslista;
+				return ReportingCosts.Personallista;
 			else if (reportName == "Händelsesignalering")
 				return ReportingCosts.Handelsesignallista;
 			else if (reportName == "CV")
 				return ReportingCosts.CV;
 			else if (reportName == "Kompetenser per person")
-				return ReportingCosts.CV;
+				return ReportingCosts.KompetenserPerPerson;
 			else if (reportName == "Personer per kompetens")
-				return ReportingCosts.CV;
+				return ReportingCosts.PersonerPerKompetens;
 			else if (reportName == "Utbildningsdagar per person")
-				return ReportingCosts.Overtidsjournal;
+				return ReportingCosts.UtbildningsdagarPerPerson;
 			else if (reportName == "Medarbetarsamtal")
 				return ReportingCosts.Medarbetarsamtal;
 			else if (reportName == "Granskningslista")
-				return ReportingCosts.Overtidsjournal;
+				return ReportingCosts.Granskningslista;
 			else if (reportName == "Projektrapport")
-				return ReportingCosts.CV;
+				return ReportingCosts.Projektrapport;
 			else if (reportName == "Persontidrapport")
-				return ReportingCosts.Overtidsjournal;
+				return ReportingCosts.Persontidrapport;
 			else if (reportName == "Fordelningslista")
-				return ReportingCosts.Adresslista;
+				return ReportingCosts.Fordelningslista;
 				
 			else
 				return ReportingCosts.EstimatedCostALorExpertReport;
