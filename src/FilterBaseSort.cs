@@ -83,12 +83,12 @@ namespace Cydemex.TalroZa.Utdata.Common
             // relative order.
             sorter.Sort(delegate(FilterBase_Sort d, FilterBase_Sort e) { return d.CompareTo(e); });
 
-            List<FilterBase> unsortedList = new List<FilterBase>();
+            List<FilterBase> sortedList = new List<FilterBase>();
             foreach (FilterBase_Sort fbs in sorter)
             {
-                unsortedList.Add(fbs.FilterBase);
+                sortedList.Add(fbs.FilterBase);
             }
-            return unsortedList;
+            return sortedList;
         }
 
         /// <summary>
@@ -109,12 +109,12 @@ namespace Cydemex.TalroZa.Utdata.Common
             else
                 sorter.Sort(delegate(FilterBase_Sort d, FilterBase_Sort e) { return d.CompareTo(e); });
 
-            List<FilterBase> unsortedList = new List<FilterBase>();
+            List<FilterBase> sortedList = new List<FilterBase>();
             foreach (FilterBase_Sort fbs in sorter)
             {
-                unsortedList.Add(fbs.FilterBase);
+                sortedList.Add(fbs.FilterBase);
             }
-            return unsortedList;
+            return sortedList;
         }
         /// <summary>
         /// Compares the contents of two sequences.
@@ -146,7 +146,7 @@ namespace Cydemex.TalroZa.Utdata.Common
                 {
                     // Counting per key makes duplicates matter: {a, a, b} and {a, b, b} have equal
                     // counts overall but differ here.
-                    spottedObjects[item] = ++spottedObjects[item];
+                    spottedObjects[item]++;
                 }
             }
 
@@ -158,7 +158,7 @@ namespace Cydemex.TalroZa.Utdata.Common
                     return false;
 
                 //decrement the count for the spotted item
-                spottedObjects[item] = --spottedObjects[item];
+                spottedObjects[item]--;
             }
 
             //Make sure all counters are set to 0
