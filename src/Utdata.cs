@@ -34,19 +34,16 @@ namespace Cydemex.TalroZa.Utdata.Common
                     return string.Format("{0:yyyy}", t2.AddMonths(1).AddDays(-1)) + "-" + string.Format("{0:MM}", t2.AddMonths(1).AddDays(-1)) + "-" + string.Format("{0:dd}", t2.AddMonths(1).AddDays(-1));
 
                 case udSystemDefinedTypes.Datum_Aktuellt:
-                    DateTime t3 = DateTime.Now.Date;
                     // The output follows the current culture's short date pattern, not the
                     // yyyy-MM-dd form used by the other date kinds.
-                    return t3.ToShortDateString();
+                    return DateTime.Now.Date.ToShortDateString();
 
                 case udSystemDefinedTypes.Datum_Klockslag_Aktuellt:
-                    DateTime tt4 = DateTime.Now;
-                    return tt4.ToShortTimeString();
+                    return DateTime.Now.ToShortTimeString();
 
                 case udSystemDefinedTypes.Datum_Månad_Föregående_Första:
                     int intFm_Aar = DateTime.Now.Year;
                     int intFm_Mnd = DateTime.Now.Month;
-                    int intFm_Dag = DateTime.Now.Day;
                     // In January the previous month is December of the year before. Without this
                     // step, new DateTime would get month 0 and throw.
                     if (intFm_Mnd == 1) // Månaden ska beräknas från januari, sätt år till föregående år
@@ -64,7 +61,6 @@ namespace Cydemex.TalroZa.Utdata.Common
                 case udSystemDefinedTypes.Datum_Månad_Föregående_Sista: // Gammaldags funktion skulle vara: Month(AddMonths(1), "yyyy-mm-dd")
                     int intFm_Aar2 = DateTime.Now.Year;
                     int intFm_Mnd2 = DateTime.Now.Month;
-                    int intFm_Dag2 = DateTime.Now.Day;
                     if (intFm_Mnd2 == 1) // Månaden ska beräknas från januari, sätt år till föregående år
                     {
                         intFm_Aar2 -= 1;
@@ -177,13 +173,11 @@ namespace Cydemex.TalroZa.Utdata.Common
 		{
 			get
 			{
-				udCurrentCompanyUserValues AppValues = m_AppValues;
-
                 // Only GuidNyTemp is cached, so one instance keeps returning the same id on every
                 // read. All other kinds are recomputed on each read, so date values follow the
                 // clock and selection values follow the current AppValues.
                 if (m_SystemDefinedType != udSystemDefinedTypes.GuidNyTemp)
-                    return predefinedSystemValues.valueOf(m_SystemDefinedType, AppValues);
+                    return predefinedSystemValues.valueOf(m_SystemDefinedType, m_AppValues);
                 else
                 {
                     // An empty m_strValue means no id has been generated yet, so the first read
@@ -192,7 +186,7 @@ namespace Cydemex.TalroZa.Utdata.Common
                         return m_strValue;
                     else
                     {
-                        m_strValue = predefinedSystemValues.valueOf(m_SystemDefinedType, AppValues);
+                        m_strValue = predefinedSystemValues.valueOf(m_SystemDefinedType, m_AppValues);
                         return m_strValue;
                     }
                 }

@@ -153,7 +153,6 @@ namespace Cydemex.TalroZa.Utdata.Common
             }
             get
             {
-                int cnt = m_Items.Count;
                 return m_Items;
             }
         }
@@ -262,7 +261,6 @@ namespace Cydemex.TalroZa.Utdata.Common
             }
             get
             {
-                int cnt = m_Items.Count;
                 return m_Items;
             }
         }

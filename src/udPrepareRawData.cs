@@ -183,10 +183,7 @@ namespace Cydemex.TalroZa.Utdata.Common
         {
             DataTable dt1 = null;
             DataTable dt2 = null;
-            List<DataRow> lstoffolded = null;
-
-            lstoffolded = new List<DataRow>();
-            lstoffolded.Clear();
+            List<DataRow> lstoffolded = new List<DataRow>();
 
             // Passed by ref, so an unknown master name is replaced by the first table's name,
             // which is then used below.
@@ -274,8 +271,7 @@ namespace Cydemex.TalroZa.Utdata.Common
         static DataColumn KopiaDataKolumn(DataColumn prevCol, string tableName)
         {
             // Copies the type, expression and mapping under the name "Table_Column".
-            DataColumn csdt = new DataColumn(string.Format("{0}_{1}", tableName, prevCol.ColumnName), prevCol.DataType, prevCol.Expression, prevCol.ColumnMapping);
-            return csdt;
+            return new DataColumn(string.Format("{0}_{1}", tableName, prevCol.ColumnName), prevCol.DataType, prevCol.Expression, prevCol.ColumnMapping);
         }
 
     }
