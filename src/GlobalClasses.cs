@@ -61,7 +61,7 @@ namespace Cydemex.TalroZa.Utdata.Common {
 	/// </summary>
 	public class DesignProviderTransport : IDesignProvider {
 		IDesignProvider prov;
-		string engineGUIDt_ = string.Empty;
+		string engineGUID_ = string.Empty;
 
 		/// <summary>
 		/// After this constructor prov is null, and every forwarding member throws
@@ -81,14 +81,14 @@ namespace Cydemex.TalroZa.Utdata.Common {
 		/// </summary>
 		public DesignProviderTransport(IDesignProvider dp, string engineguid) {
 			this.prov = dp;
-			engineGUIDt_ = engineguid;
+			engineGUID_ = engineguid;
 		}
 
 		/// <summary>
 		/// Empty string unless it was set through the three-argument constructor.
 		/// </summary>
 		public string EngineGUID {
-			get { return engineGUIDt_; }
+			get { return engineGUID_; }
 		}
 
 		public System.Data.DataSet LoadBaseData(bool resetDbTemplates) {

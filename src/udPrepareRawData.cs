@@ -63,15 +63,15 @@ namespace Cydemex.TalroZa.Utdata.Common
                     // Only relations in which this row's table is the parent are followed.
                     if (rel.ParentTable.TableName == _row2process.Table.TableName)
                     {
-                        var childs_ = _row2process.GetChildRows(rel);
-                        HasChildTables |= (childs_.Length > 0);
+                        var children = _row2process.GetChildRows(rel);
+                        HasChildTables |= (children.Length > 0);
                         object[] parentValues = null;
 
                         if (_dt != null)
                         {
                             // A parent with children writes its columns: the master row into a new
                             // output row, a level below it into the row it is on.
-                            if ((childs_.Length > 0))
+                            if ((children.Length > 0))
                             {
                                 if (_dt.Rows.Count == 0)
                                     _dt.Rows.Add(_dt.NewRow());
@@ -90,17 +90,17 @@ namespace Cydemex.TalroZa.Utdata.Common
                         // The first child fills the current output row. Each later child starts
                         // from a copy of that row as it was before the first child, so parent
                         // values repeat once per child, e.g. a parent with 3 children gives 3 rows.
-                        for (int aFor = 0; aFor < childs_.Length; aFor++)
+                        for (int i = 0; i < children.Length; i++)
                         {
-                            DataRow chrow1 = childs_[aFor];
+                            DataRow childRow = children[i];
                             if (_dt == null)
                             {
-                                _childrows.Add(chrow1);
+                                _childrows.Add(childRow);
                             }
 
-                            if (aFor == 0)
+                            if (i == 0)
                             {
-                                _dt = UnfoldDataRow(chrow1, _dt, _childrows);
+                                _dt = UnfoldDataRow(childRow, _dt, _childrows);
                                 continue;
                             }
 
@@ -110,7 +110,7 @@ namespace Cydemex.TalroZa.Utdata.Common
                                 newrow.ItemArray = parentValues;
                                 _dt.Rows.Add(newrow);
 
-                                _dt = UnfoldDataRow(chrow1, _dt, _childrows);
+                                _dt = UnfoldDataRow(childRow, _dt, _childrows);
                             }
                         }
                     }
@@ -142,15 +142,15 @@ namespace Cydemex.TalroZa.Utdata.Common
         {
             // The chain is a list of table names separated by semicolons, and the last name is the
             // one being extended.
-            string[] arrrdssrc = datasourcechain.Split(';');
-            string lastsource = arrrdssrc[arrrdssrc.Length - 1];
+            string[] sources = datasourcechain.Split(';');
+            string lastsource = sources[sources.Length - 1];
             List<DataRelation> rellist = new List<DataRelation>();
             List<DataRelation> remlist = new List<DataRelation>();
             foreach (DataRelation rel in ds.Relations)  // Fixa relationen i bättre ordning
             {
                 // A relation whose child is the last table and whose parent is not yet in the
                 // chain gets reversed, so the chain runs outward from the master.
-                if (rel.ChildTable.TableName == lastsource && arrrdssrc.Contains(rel.ParentTable.TableName) == false)
+                if (rel.ChildTable.TableName == lastsource && sources.Contains(rel.ParentTable.TableName) == false)
                 {
                     rellist.Add(new DataRelation(rel.RelationName, rel.ChildColumns, rel.ParentColumns));
                     remlist.Add(rel);
@@ -235,15 +235,15 @@ namespace Cydemex.TalroZa.Utdata.Common
             const string DTUNFOLDEDSETNAME = "UnfoldedDataSet";
             DataTable dtunfolded = new DataTable(DTUNFOLDEDSETNAME);
             // Falls back to the first table when the named table is missing.
-            DataTable expp = ds.Tables[PrimaryDataSourceName] !=null?ds.Tables[PrimaryDataSourceName]:ds.Tables[0];
-            PrimaryDataSourceName = expp.TableName;
-            foreach (DataColumn column in expp.Columns)
+            DataTable primaryTable = ds.Tables[PrimaryDataSourceName] !=null?ds.Tables[PrimaryDataSourceName]:ds.Tables[0];
+            PrimaryDataSourceName = primaryTable.TableName;
+            foreach (DataColumn column in primaryTable.Columns)
             {
                 // Column names are prefixed with their table name, while the duplicate check uses
                 // the bare name, so this check only guards against a collision with a prefixed
                 // name.
                 if (dtunfolded.Columns.IndexOf(column.ColumnName) < 0)
-                    dtunfolded.Columns.Add(KopiaDataKolumn(column, expp.TableName));
+                    dtunfolded.Columns.Add(KopiaDataKolumn(column, primaryTable.TableName));
             }
 
             foreach (DataTable tbl in ds.Tables)
