@@ -43,8 +43,8 @@ namespace Cydemex.TalroZa.Utdata.Common
         }
 
         /// <summary>
-        /// Private or custom method that returns only displefying text from a compoússed value.
-        /// And if multiple values was selected show an sign for that insted of the date values.
+        /// Returns only the display text of a composed value, and a sign instead of the values when
+        /// several values were selected.
         /// </summary>
         public static String GetText(ValueBase valuebase)
         {
